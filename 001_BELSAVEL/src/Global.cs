@@ -6,12 +6,12 @@ using System.Runtime.InteropServices;
 using System.Diagnostics;
 using System.IO;
 using BELSAVEL.CheckItems;
-using WST;
+using ELTENIA;
 using System.Drawing;
 
 namespace BELSAVEL
 {
-    public static class Global
+    public static partial class Global
     {
         //消息队列
         public static List<JsonLiveListData> ljlld { set; get; } = null;
@@ -111,7 +111,7 @@ namespace BELSAVEL
         public static Boolean isChild = false;//判断当前页面是否为第一页 
 
         //淘宝链接登录相关           
-        public static BELSAVEL.WstLink.RecvNewLogin rnl = null;
+        public static BELSAVEL.ElteniaLink.RecvNewLogin rnl = null;
 
         [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern bool system(string str);

@@ -62,7 +62,7 @@ namespace BELSAVEL
             catch (Exception ex)
             {
                 // Drawing failures are logged with the label, so a bad paint never stops the app.
-                WST.Loger.Instance.Error("pic error: "+title, ex);
+                ELTENIA.Loger.Instance.Error("pic error: "+title, ex);
             }
         }
     }

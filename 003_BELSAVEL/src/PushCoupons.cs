@@ -6,6 +6,7 @@ using System;
 using System.Text.RegularExpressions;
 using System.Web;
 using ELTENIA;
+using ELTENIA.tb_server;
 
 namespace BELSAVEL
 {
