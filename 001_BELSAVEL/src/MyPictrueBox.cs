@@ -30,7 +30,6 @@ namespace BELSAVEL
             Region = region;
 
             gp.Dispose();
-            region.Dispose();
 
             base.OnCreateControl();
         }
