@@ -31,6 +31,7 @@ namespace BELSAVEL
             this.buttonRead = new System.Windows.Forms.Button();
             this.labelState = new System.Windows.Forms.Label();
             this.skinDataGridView1 = new CCWin.SkinControl.SkinDataGridView();
+            this.ColumnPic = new System.Windows.Forms.DataGridViewImageColumn();
             ((System.ComponentModel.ISupportInitialize)(this.skinDataGridView1)).BeginInit();
             this.SuspendLayout();
             // 
@@ -55,11 +56,20 @@ namespace BELSAVEL
             // 
             this.skinDataGridView1.AllowUserToAddRows = false;
             this.skinDataGridView1.AllowUserToDeleteRows = false;
+            this.skinDataGridView1.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.ColumnPic});
             this.skinDataGridView1.Location = new System.Drawing.Point(12, 50);
             this.skinDataGridView1.Name = "skinDataGridView1";
             this.skinDataGridView1.ReadOnly = true;
             this.skinDataGridView1.Size = new System.Drawing.Size(760, 500);
             this.skinDataGridView1.TabIndex = 2;
+            // 
+            // ColumnPic
+            // 
+            this.ColumnPic.DataPropertyName = "Pic";
+            this.ColumnPic.HeaderText = "图片";
+            this.ColumnPic.Name = "ColumnPic";
+            this.ColumnPic.ReadOnly = true;
             // 
             // PushItemsForm
             // 
@@ -82,5 +92,6 @@ namespace BELSAVEL
         private System.Windows.Forms.Button buttonRead;
         private System.Windows.Forms.Label labelState;
         private CCWin.SkinControl.SkinDataGridView skinDataGridView1;
+        private System.Windows.Forms.DataGridViewImageColumn ColumnPic;
     }
 }

@@ -18,6 +18,7 @@ namespace BELSAVEL
             Text = "直播宝贝 - " + Global.CurrLiveName;
             LiveRoomItems.EventDownLoadItems += LiveRoomItems_EventDownLoadItems;
             FormClosed += (s, e) => LiveRoomItems.EventDownLoadItems -= LiveRoomItems_EventDownLoadItems;
+            Load += buttonRead_Click;
         }
 
         private void LiveRoomItems_EventDownLoadItems(int i)
