@@ -89,19 +89,19 @@ namespace DotnetSpider.Core.HttpHelpers
                     result.RedirectUrl = response.Headers["Location"] ?? "";
                     lock (LockCookie)
                     {
+                        var merged = new CookieCollection();
+                        foreach (Cookie old in CookieCollection)
+                        {
+                            if (response.Cookies[old.Name] == null)
+                            {
+                                merged.Add(old);
+                            }
+                        }
                         foreach (Cookie c in response.Cookies)
                         {
-                            var kept = new CookieCollection();
-                            foreach (Cookie old in CookieCollection)
-                            {
-                                if (old.Name != c.Name)
-                                {
-                                    kept.Add(old);
-                                }
-                            }
-                            kept.Add(new Cookie(c.Name, c.Value));
-                            CookieCollection = kept;
+                            merged.Add(new Cookie(c.Name, c.Value));
                         }
+                        CookieCollection = merged;
                     }
                     using (var reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
                     {

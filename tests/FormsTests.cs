@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using CCWin.SkinControl;
@@ -21,13 +22,12 @@ namespace BELSAVEL.Tests
                 var label = sm.Controls.OfType<LinkLabel>().Single();
                 string text = "新版已上线: 直播宝贝读取更快, 详见使用说明或联系客服 \r\n\r\n";
                 Assert.Equal(text, label.Text);
-                Assert.Equal(2, label.Links.Count);
-                foreach (LinkLabel.Link link in label.Links)
+                var links = label.Links.Cast<LinkLabel.Link>().ToDictionary(l => label.Text.Substring(l.Start, l.Length), l => l.LinkData);
+                Assert.Equal(new Dictionary<string, object>
                 {
-                    string name = label.Text.Substring(link.Start, link.Length);
-                    Assert.Equal(name == "使用说明" ? "http://notices.example/help" : "http://notices.example/contact", link.LinkData);
-                }
-                Assert.Contains(label.Links.Cast<LinkLabel.Link>(), l => l.Start == text.IndexOf("联系客服"));
+                    ["使用说明"] = "http://notices.example/help",
+                    ["联系客服"] = "http://notices.example/contact"
+                }, links);
 
                 sm.Show();
                 sm.Close();
