@@ -13,7 +13,7 @@ namespace BELSAVEL.Tests
         }
 
         [Fact]
-        public void Run_pushes_the_follow_card_and_replays_it_when_throttled()
+        public void Run_pushes_the_follow_card_replays_it_when_throttled_and_refuses_another_shop()
         {
             var picture = new PictureBox();
             int before = Stand.Feeds().Count;
@@ -29,6 +29,11 @@ namespace BELSAVEL.Tests
             Assert.All(feeds, f => Assert.Equal("706", (string)f["feedType"]));
             Assert.Equal("林家小铺", (string)feeds[0]["title"]);
             Assert.Equal((string)feeds[0]["interactiveName"], (string)feeds[1]["interactiveName"]);
+
+            // 仍在限频中推另一家店: 不发布, msg 为平台的回答
+            Assert.False(new PushFllow().Run(Stand.LiveId, picture, "暖暖家居", out msg));
+            Assert.Equal("操作太频繁, 请控制频率", msg);
+            Assert.Equal(2, Stand.Feeds().Skip(before).Count());
         }
 
         [Fact]

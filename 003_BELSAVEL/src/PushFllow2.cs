@@ -142,13 +142,14 @@ namespace BELSAVEL
                 // When the platform asks for a lower request rate, the draft from the last
                 // successful push is resent instead. This happens only when no shop has been
                 // pushed yet or when it is the same shop as last time. A different shop returns
-                // false.
+                // false, with the platform's answer in msg.
                 if (result.Html.IndexOf("请控制频率") >= 0)
                 {
                     if (CookieManager.Instance.CurrUser.DPname != null)
                     {
                         if (CookieManager.Instance.CurrUser.DPname != userName)
                         {
+                            msg = result3.message;
                             return false;
                         }
                     }
