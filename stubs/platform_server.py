@@ -114,6 +114,10 @@ def follow_card(form):
     data = post.get('data', {})
     if not any(s['userId'] == data.get('userId') for s in DATA['shops'].values()):
         return {'isSuccess': False, 'message': '用户不存在'}
+    try:
+        json.loads(data.get('extendParam', ''))['feed_id']
+    except (ValueError, KeyError, TypeError):
+        return {'isSuccess': False, 'message': 'extendParam 格式错误'}
     return add_material('followcard', dict(data, userId=int(data['userId'])), post)
 
 

@@ -27,7 +27,7 @@ namespace BELSAVEL.Tests
         }
 
         [Fact]
-        public void GetJsonLiveList_gives_null_when_the_session_is_refused()
+        public void GetJsonLiveList_gives_null_when_the_session_is_refused_or_the_list_does_not_parse()
         {
             // 失败时弹出的消息框由定时器关掉
             using (var timer = new Timer { Interval = 300 })
@@ -41,6 +41,19 @@ namespace BELSAVEL.Tests
                 };
                 timer.Start();
                 Stand.WithCookie("cookie2", null, () => Assert.Null(LiveRooms.GetJsonLiveList(out _)));
+
+                // 第四场直播没有结束时间(null), 列表解析失败
+                var user = CookieManager.Instance.CurrUser;
+                int size = user.LiveListPageSize;
+                user.LiveListPageSize = 4;
+                try
+                {
+                    Assert.Null(LiveRooms.GetJsonLiveList(out _));
+                }
+                finally
+                {
+                    user.LiveListPageSize = size;
+                }
             }
         }
 

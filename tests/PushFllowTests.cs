@@ -13,11 +13,12 @@ namespace BELSAVEL.Tests
         }
 
         [Fact]
-        public void Run_pushes_the_follow_card_replays_it_when_throttled_and_refuses_another_shop()
+        public void Run_pushes_the_follow_card_replays_it_when_throttled_and_refuses_another_shop_or_live()
         {
             var picture = new PictureBox();
             int before = Stand.Feeds().Count;
 
+            // 平台只收 extendParam 是 JSON 的关注卡
             Assert.True(new PushFllow().Run(Stand.LiveId, picture, "林家小铺", out string msg));
             Assert.Equal("推送成功", msg);
             Assert.Equal(32, picture.Image.Width);
@@ -33,6 +34,10 @@ namespace BELSAVEL.Tests
             // 仍在限频中推另一家店: 不发布, msg 为平台的回答
             Assert.False(new PushFllow().Run(Stand.LiveId, picture, "暖暖家居", out msg));
             Assert.Equal("操作太频繁, 请控制频率", msg);
+            Assert.Equal(2, Stand.Feeds().Skip(before).Count());
+
+            // 仍在限频中把同一家店推到另一场直播: 这场没有草稿, 不能重发到上一场
+            Assert.False(new PushFllow().Run(271000002, picture, "林家小铺", out msg));
             Assert.Equal(2, Stand.Feeds().Skip(before).Count());
         }
 

@@ -175,9 +175,9 @@ namespace BELSAVEL
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                Loger.Instance.Error("退出登录失败", ex);
             }
         }
 

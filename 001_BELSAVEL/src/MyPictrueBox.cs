@@ -54,8 +54,10 @@ namespace BELSAVEL
                     g.InterpolationMode = InterpolationMode.HighQualityBicubic;
                     g.CompositingQuality = CompositingQuality.HighQuality;
                     g.DrawEllipse(Pens.White, rect);
-                    g.DrawString(title, new Font("宋体", 9, FontStyle.Regular, GraphicsUnit.Point, 134), new SolidBrush(Color.White),
-                        offset, 5);
+                    using (var font = new Font("宋体", 9, FontStyle.Regular, GraphicsUnit.Point, 134))
+                    {
+                        g.DrawString(title, font, Brushes.White, offset, 5);
+                    }
                 }
             }
             catch (Exception ex)

@@ -640,7 +640,7 @@ namespace BELSAVEL
                 }
                 catch (Exception ex)
                 {
-                    path = string.Format("Catch - user " + su.LiveUserUid + " deserialize JsonLiveList error.\r\njson-"+ json+"\r\nstack-" + CusStackTrace.GetStackTraceModelName());
+                    path = "Catch - user " + su.LiveUserUid + " deserialize JsonLiveList error.\r\njson-"+ json+"\r\nstack-" + CusStackTrace.GetStackTraceModelName();
                     Loger.Instance.Error(path, ex);
                     MessageBox.Show("直播间列表获取失败, 详细原因已记录到日志.\r\n点确认按钮将联系客服", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }

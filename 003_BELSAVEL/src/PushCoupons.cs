@@ -283,8 +283,8 @@ namespace BELSAVEL
                     var eDtime = m3.Groups[2].Value;
                     DateTime dtstart = DateTime.ParseExact(sDtime, "yyyy/MM/dd", System.Globalization.CultureInfo.CurrentCulture);
                     DateTime dt = DateTime.ParseExact(eDtime, "yyyy/MM/dd", System.Globalization.CultureInfo.CurrentCulture);
-                    // Anything past the end date is treated as expired.
-                    if (DateTime.Now.Ticks > dt.Ticks)
+                    // The page gives days only, so the coupon is expired once its end day is over.
+                    if (DateTime.Now.Ticks >= dt.AddDays(1).Ticks)
                     {
                         gl.CouponInfo = "错误: 券到期";
                         var ak = new BELSAVEL.ElteniaLink.SendAllCoupons();
@@ -360,10 +360,11 @@ namespace BELSAVEL
                     });
                     return true;
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     // If any step of the scrape fails, the coupon is marked as set, and no report
                     // is queued on this path.
+                    Loger.Instance.Error("券信息页面读取失败", ex);
                     gl.CouponInfo = "已设置";
                     return false;
                 }

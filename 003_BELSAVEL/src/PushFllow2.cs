@@ -86,7 +86,10 @@ namespace BELSAVEL
                 if (result2.shopDO.pictureUrl != null)
                 {
                     // The size suffix asks for a 32x32 thumbnail of the shop picture.
+                    // The previous picture is disposed once it is replaced.
+                    var oldImage = pictureBox1.Image;
                     pictureBox1.Image = HttpDown.DownloadImageToStream(result2.shopDO.pictureUrl + "_32x32");
+                    oldImage?.Dispose();
                 }
             }
             catch (Exception ex)
@@ -155,8 +158,9 @@ namespace BELSAVEL
                     }
                     
                     // After 10 minutes without use the cache entry is gone. Get then returns null,
-                    // and ToString throws into the outer catch.
-                    var ckpost = HttpRuntime.Cache.Get("getpostdata");
+                    // and ToString throws into the outer catch. The draft is kept per live, so Get
+                    // also returns null when none was cached for this live.
+                    var ckpost = HttpRuntime.Cache.Get("getpostdata" + liveID);
                     tempResult = ckpost.ToString();
                     if (tempResult != "")
                     {
@@ -199,7 +203,7 @@ namespace BELSAVEL
                 post = httpItem.Postdata;
                 // The draft is cached with a 10-minute sliding expiry for the throttle path above.
                 // HttpRuntime.Cache works outside ASP.NET.
-                HttpRuntime.Cache.Insert("getpostdata", post, null
+                HttpRuntime.Cache.Insert("getpostdata" + liveID, post, null
                     , DateTime.MaxValue, TimeSpan.FromMinutes(10), System.Web.Caching.CacheItemPriority.High, null);
 
                 // This is recorded only after a successful publish. It decides whether a later
@@ -244,7 +248,7 @@ namespace BELSAVEL
             public PushFllowData(ulong liveID, string UserId)
             {
                 this.userId = UserId;
-                this.extendParam = @"{""feed_id:""""" + liveID + @"""}";
+                this.extendParam = @"{""feed_id"":""" + liveID + @"""}";
             }
 
             public PushFllowData()
