@@ -18,7 +18,7 @@ namespace BELSAVEL
             string msg = "券链接不正确";
             if (PushCoupons.ValidateCoupon(textBoxLink.Text.Trim(), out string activity_id, out string seller_id))
             {
-                msg = PushCoupons.SearchCoupon(Global.CurrLiveID, activity_id, seller_id) ?? "推送成功";
+                msg = PushCoupons.PushCoupon(Global.CurrLiveID, activity_id, seller_id) ?? "推送成功";
             }
             buttonPush.ShowTooltip(toolTip1, msg, 3000);
         }

@@ -19,7 +19,7 @@ namespace BELSAVEL
         /// "456". When a key appears more than once, the first match wins. A null link makes
         /// Regex.Match throw, which is caught here and returned as false.
         /// </summary>
-        public static bool ValidateCoupon(string linker, out string activity_id, out string seller_id)
+        public static bool ValidateCoupon(string link, out string activity_id, out string seller_id)
         {
             activity_id = null;
             seller_id = null;
@@ -29,14 +29,14 @@ namespace BELSAVEL
                 // The optional underscore lets each pattern match both the "activity_id" and
                 // "activityId" spellings. Each value stops at the first character that is not a
                 // letter or digit.
-                string[] rgxs = new string[]{
+                string[] patterns = new string[]{
                     "(?:activity_*[i|I]d=)([A-Za-z0-9]+)",
                     "(?:seller_*[i|I]d=)([A-Za-z0-9]+)"
                 };
 
-                for (var i = 0; i < rgxs.Length; i++)
+                for (var i = 0; i < patterns.Length; i++)
                 {
-                    var match = Regex.Match(linker, rgxs[i]);
+                    var match = Regex.Match(link, patterns[i]);
                     if (match.Success && match.Groups.Count > 1)
                     {
                         if (i == 0)
@@ -88,7 +88,7 @@ namespace BELSAVEL
                 msgs = "m_h5_tk is null";
                 return null;
             }
-            var httppt = new HttpItem();
+            var httpItem = new HttpItem();
 
             string data = "%7B%22uuid%22%3A%22" + activity_id +
                 "%22%2C%22sellerId%22%3A%22" + seller_id +
@@ -97,13 +97,13 @@ namespace BELSAVEL
             // The signature covers the token, the timestamp, the app key and the decoded JSON,
             // while the URL carries the encoded form. The same t must go into both the signature
             // and the URL, so it is read once above.
-            string sign1 = MD5.GetMD5Hash(m_h5_tk + "&" + t + "&12574478&" + HttpUtility.UrlDecode(data, System.Text.Encoding.GetEncoding("UTF-8")));
+            string sign = MD5.GetMD5Hash(m_h5_tk + "&" + t + "&12574478&" + HttpUtility.UrlDecode(data, System.Text.Encoding.GetEncoding("UTF-8")));
 
-            httppt.Referer = "https://market.m.taobao.com/apps/aliyx/coupon/detail.html?wh_weex=true&activity_id=" + activity_id + "&seller_id =" + seller_id;
-            httppt.URL = "http://acs.m.taobao.com/h5/mtop.taobao.couponmtopreadservice.findshopbonusactivitys/3.0/?jsv=2.3.22&appKey=12574478&t=" + t + "&sign=" + sign1 + "&api=mtop.taobao.couponMtopReadService.findShopBonusActivitys&v=3.0&AntiCreep=true&AntiFlood=true&ecode=1&H5Request=true&type=jsonp&dataType=jsonp&callback=mtopjsonp2&data=" + data;
-            httppt.Cookie = HttpHelper.CookieCollectionToStrCookie();
+            httpItem.Referer = "https://market.m.taobao.com/apps/aliyx/coupon/detail.html?wh_weex=true&activity_id=" + activity_id + "&seller_id =" + seller_id;
+            httpItem.URL = "http://acs.m.taobao.com/h5/mtop.taobao.couponmtopreadservice.findshopbonusactivitys/3.0/?jsv=2.3.22&appKey=12574478&t=" + t + "&sign=" + sign + "&api=mtop.taobao.couponMtopReadService.findShopBonusActivitys&v=3.0&AntiCreep=true&AntiFlood=true&ecode=1&H5Request=true&type=jsonp&dataType=jsonp&callback=mtopjsonp2&data=" + data;
+            httpItem.Cookie = HttpHelper.CookieCollectionToStrCookie();
 
-            httpResult = HttpHelper.GetHtml(httppt);
+            httpResult = HttpHelper.GetHtml(httpItem);
             if (httpResult == null)
             {
                 var msg = "Error - check coupon info\r\n" +
@@ -153,23 +153,23 @@ namespace BELSAVEL
         /// as material, and the second publishes that material as a feed. It returns null on
         /// success, and otherwise a message to show the user.
         /// </summary>
-        public static string SearchCoupon(ulong LiveId, string activity_id, string seller_id)
+        public static string PushCoupon(ulong LiveId, string activity_id, string seller_id)
         {
-            var httppt = new HttpItem();
-            httppt.URL = "https://duomeiti.taobao.com/ajax/video/material/addMaterial.do";
+            var httpItem = new HttpItem();
+            httpItem.URL = "https://duomeiti.taobao.com/ajax/video/material/addMaterial.do";
 
 
-            httppt.Method = "post";
-            httppt.Cookie = HttpHelper.CookieCollectionToStrCookie();
+            httpItem.Method = "post";
+            httpItem.Cookie = HttpHelper.CookieCollectionToStrCookie();
 
-            httppt.Referer = "https://duomeiti.taobao.com/ajax/video/material/addMaterial.do";
-            httppt.ContentType = "application/x-www-form-urlencoded";
-            httppt.PostDataType = PostDataType.String;
+            httpItem.Referer = "https://duomeiti.taobao.com/ajax/video/material/addMaterial.do";
+            httpItem.ContentType = "application/x-www-form-urlencoded";
+            httpItem.PostDataType = PostDataType.String;
 
             string _tb_token_ = HttpHelper.GetCookieValueFromKey("_tb_token_");
-            httppt.Postdata = "_tb_token_=" + _tb_token_ + "&data=%7B%22bizType%22%3A2%2C%22data%22%3A%7B%22uuid%22%3A%22" + activity_id + "%22%2C%22supplierId%22%3A" + seller_id + "%2C%22name%22%3A%22" + HttpUtility.UrlEncode("专属优惠券") + "%22%2C%22threshold%22%3A1%2C%22amount%22%3A%221%22%2C%22type%22%3A%22shopCoupon%22%7D%2C%22title%22%3A%22" + HttpUtility.UrlEncode("专属优惠券") + "%22%7D&bizCode=";
+            httpItem.Postdata = "_tb_token_=" + _tb_token_ + "&data=%7B%22bizType%22%3A2%2C%22data%22%3A%7B%22uuid%22%3A%22" + activity_id + "%22%2C%22supplierId%22%3A" + seller_id + "%2C%22name%22%3A%22" + HttpUtility.UrlEncode("专属优惠券") + "%22%2C%22threshold%22%3A1%2C%22amount%22%3A%221%22%2C%22type%22%3A%22shopCoupon%22%7D%2C%22title%22%3A%22" + HttpUtility.UrlEncode("专属优惠券") + "%22%7D&bizCode=";
 
-            HttpResult httpResult = HttpHelper.GetHtml(httppt);
+            HttpResult httpResult = HttpHelper.GetHtml(httpItem);
             // When the session has expired, the platform redirects to a login page instead of
             // returning JSON.
             if (httpResult.RedirectUrl.IndexOf("login") >= 0)
@@ -188,13 +188,13 @@ namespace BELSAVEL
                 // The draft value is URL-encoded JSON that is encoded a second time (%25...)
                 // inside the form body. The materialName returned by the first call ties this feed
                 // to the material it created. Method and content type carry over from the first
-                // request because httppt is reused.
-                httppt.Postdata = "_input_charset=utf-8&_tb_token_=" + _tb_token_ + "&draft=%257B%2522parentId%2522%253A%2522" + LiveId + "%2522%252C%2522feedId%2522%253A%2522%2522%252C%2522interactiveName%2522%253A%2522" + nc.content.materialName + "%2522%252C%2522feedType%2522%253A%2522702%2522%252C%2522name%2522%253A%2522%25E4%25BC%2598%25E6%2583%25A0%25E5%258A%25B5%2522%252C%2522materialName%2522%253A%2522" + nc.content.materialName + "%2522%257D";
-                httppt.Cookie = HttpHelper.CookieCollectionToStrCookie();
-                httppt.Referer = "https://liveplatform.taobao.com/live/action.do?api=publish_content_feed";
-                httppt.URL = "https://liveplatform.taobao.com/live/action.do?api=publish_content_feed";
+                // request because httpItem is reused.
+                httpItem.Postdata = "_input_charset=utf-8&_tb_token_=" + _tb_token_ + "&draft=%257B%2522parentId%2522%253A%2522" + LiveId + "%2522%252C%2522feedId%2522%253A%2522%2522%252C%2522interactiveName%2522%253A%2522" + nc.content.materialName + "%2522%252C%2522feedType%2522%253A%2522702%2522%252C%2522name%2522%253A%2522%25E4%25BC%2598%25E6%2583%25A0%25E5%258A%25B5%2522%252C%2522materialName%2522%253A%2522" + nc.content.materialName + "%2522%257D";
+                httpItem.Cookie = HttpHelper.CookieCollectionToStrCookie();
+                httpItem.Referer = "https://liveplatform.taobao.com/live/action.do?api=publish_content_feed";
+                httpItem.URL = "https://liveplatform.taobao.com/live/action.do?api=publish_content_feed";
 
-                httpResult = HttpHelper.GetHtml(httppt);
+                httpResult = HttpHelper.GetHtml(httpItem);
                 NetCouponResultEnd ncr2 = JsonConvert.DeserializeObject<NetCouponResultEnd>(httpResult.Html);
 
                 if (ncr2.success == false)
@@ -223,16 +223,16 @@ namespace BELSAVEL
             {
                 gl.CouponInfo = "";
 
-                var ak = new BELSAVEL.ElteniaLink.SendAllCoupons();
-                ak.zb_id = CookieManager.Instance.CurrUser.LiveUserUid;
-                ak.num_iid = gl.itemId;
-                ak.gonggao = gl.notice;
-                ak.func_Name = "ListAllCoupons";
-                Emergency.AddData(ak);
+                var report = new BELSAVEL.ElteniaLink.SendAllCoupons();
+                report.zb_id = CookieManager.Instance.CurrUser.LiveUserUid;
+                report.num_iid = gl.itemId;
+                report.gonggao = gl.notice;
+                report.func_Name = "ListAllCoupons";
+                Emergency.AddData(report);
                 Emergency.AddData(new SendPushItemsInfo
                 {
                     liveId = currliveid.ToString(),
-                    num_iid = ak.num_iid,
+                    num_iid = report.num_iid,
                     gonggao = gl.notice,
                     zb_id = CookieManager.Instance.CurrUser.LiveUserUid,
                     func_Name = "SendSaveAllItems"
@@ -245,17 +245,17 @@ namespace BELSAVEL
             {
                 gl.CouponInfo = "错误: 券链接不正确";
 
-                var aj = new BELSAVEL.ElteniaLink.SendAllCoupons();
-                aj.zb_id = CookieManager.Instance.CurrUser.LiveUserUid;
-                aj.num_iid = gl.itemId;
-                aj.gonggao = gl.notice;
-                aj.func_Name = "ListAllCoupons";
-                Emergency.AddData(aj);
+                var report = new BELSAVEL.ElteniaLink.SendAllCoupons();
+                report.zb_id = CookieManager.Instance.CurrUser.LiveUserUid;
+                report.num_iid = gl.itemId;
+                report.gonggao = gl.notice;
+                report.func_Name = "ListAllCoupons";
+                Emergency.AddData(report);
 
                 Emergency.AddData(new SendPushItemsInfo
                 {
                     liveId = currliveid.ToString(),
-                    num_iid = aj.num_iid,
+                    num_iid = report.num_iid,
                     gonggao = gl.notice,
                     zb_id = CookieManager.Instance.CurrUser.LiveUserUid,
                     func_Name = "SendSaveAllItems"
@@ -287,16 +287,16 @@ namespace BELSAVEL
                     if (DateTime.Now.Ticks >= dt.AddDays(1).Ticks)
                     {
                         gl.CouponInfo = "错误: 券到期";
-                        var ak = new BELSAVEL.ElteniaLink.SendAllCoupons();
-                        ak.zb_id = CookieManager.Instance.CurrUser.LiveUserUid;
-                        ak.num_iid = gl.itemId;
-                        ak.gonggao = gl.notice;
-                        ak.func_Name = "ListAllCoupons";
-                        Emergency.AddData(ak);
+                        var report = new BELSAVEL.ElteniaLink.SendAllCoupons();
+                        report.zb_id = CookieManager.Instance.CurrUser.LiveUserUid;
+                        report.num_iid = gl.itemId;
+                        report.gonggao = gl.notice;
+                        report.func_Name = "ListAllCoupons";
+                        Emergency.AddData(report);
                         Emergency.AddData(new SendPushItemsInfo
                         {
                             liveId = currliveid.ToString(),
-                            num_iid = ak.num_iid,
+                            num_iid = report.num_iid,
                             gonggao = gl.notice,
                             zb_id = CookieManager.Instance.CurrUser.LiveUserUid,
                             func_Name = "SendSaveAllItems"
@@ -304,39 +304,35 @@ namespace BELSAVEL
                         return false;
                     }
 
-                    var t = Regex.Match(html, "<li>优惠劵类型：<span class=\"type\">(.*)</span></li>").Groups[1].Value;
-                    var p = Regex.Match(html, "<li>优惠劵额：<span>(.*)元</span></li>").Groups[1].Value;
+                    var type = Regex.Match(html, "<li>优惠劵类型：<span class=\"type\">(.*)</span></li>").Groups[1].Value;
+                    var price = Regex.Match(html, "<li>优惠劵额：<span>(.*)元</span></li>").Groups[1].Value;
                     // The threshold is captured without its unit, and the unit is added back here.
-                    var c = Regex.Match(html, " <li>使用门槛：<span>(.*)元").Groups[1].Value + "元";
+                    var condition = Regex.Match(html, " <li>使用门槛：<span>(.*)元").Groups[1].Value + "元";
 
                     gl.CouponInfo = "";
-                    double dPrice = Convert.ToDouble(p);
-                    var ct = t;
-                    gl.CouponPrice = p;
-                    var cc = "";
+                    double dPrice = Convert.ToDouble(price);
+                    gl.CouponPrice = price;
 
-                    gl.CouponType = ct;
-                    cc = c;
+                    gl.CouponType = type;
                     gl.CouponInfo += gl.CouponType + "\r\n";
                     gl.CouponInfo += "开始: " + sDtime + "\r\n";
                     gl.CouponInfo += "结束: " + eDtime + "\r\n";
-                    gl.CouponInfo += "使用条件: " + cc;
-                    gl.CouponNotice = gl.CouponType + "-" + cc;
+                    gl.CouponInfo += "使用条件: " + condition;
+                    gl.CouponNotice = gl.CouponType + "-" + condition;
 
                     // gl.BAC is filled in place. The SendPushItemsInfo below reads its coupon
                     // fields from gl.BAC, so it must be queued after this block.
-                    BELSAVEL.ElteniaLink.SendAllCoupons baca = gl.BAC;
-                    baca.zb_id = CookieManager.Instance.CurrUser.LiveUserUid;
-                    baca.num_iid = gl.itemId;
-                    baca.coupons_id = gl.CouponID;
-                    baca.seller_id = seller_id;
-                    baca.coupons_price = dPrice.ToString();
-                    baca.coupons_time = eDtime;
-                    baca.coupons_url = gl.CouponInfoLink;
-                    baca.gonggao = gl.notice;
-                    baca.coupons_tj = cc;
-                    baca.func_Name = "ListAllCoupons";
-                    Emergency.AddData(baca);
+                    gl.BAC.zb_id = CookieManager.Instance.CurrUser.LiveUserUid;
+                    gl.BAC.num_iid = gl.itemId;
+                    gl.BAC.coupons_id = gl.CouponID;
+                    gl.BAC.seller_id = seller_id;
+                    gl.BAC.coupons_price = dPrice.ToString();
+                    gl.BAC.coupons_time = eDtime;
+                    gl.BAC.coupons_url = gl.CouponInfoLink;
+                    gl.BAC.gonggao = gl.notice;
+                    gl.BAC.coupons_tj = condition;
+                    gl.BAC.func_Name = "ListAllCoupons";
+                    Emergency.AddData(gl.BAC);
 
                     Emergency.AddData(new SendPushItemsInfo
                     {
@@ -378,16 +374,16 @@ namespace BELSAVEL
                     {
                         gl.CouponInfo = "错误: 无效券1";
 
-                        var aui = new BELSAVEL.ElteniaLink.SendAllCoupons();
-                        aui.zb_id = CookieManager.Instance.CurrUser.LiveUserUid;
-                        aui.num_iid = gl.itemId;
-                        aui.gonggao = gl.notice;
-                        aui.func_Name = "ListAllCoupons";
-                        Emergency.AddData(aui);
+                        var report = new BELSAVEL.ElteniaLink.SendAllCoupons();
+                        report.zb_id = CookieManager.Instance.CurrUser.LiveUserUid;
+                        report.num_iid = gl.itemId;
+                        report.gonggao = gl.notice;
+                        report.func_Name = "ListAllCoupons";
+                        Emergency.AddData(report);
                         Emergency.AddData(new SendPushItemsInfo
                         {
                             liveId = currliveid.ToString(),
-                            num_iid = aui.num_iid,
+                            num_iid = report.num_iid,
                             gonggao = gl.notice,
                             zb_id = CookieManager.Instance.CurrUser.LiveUserUid,
                             func_Name = "SendSaveAllItems"
@@ -403,16 +399,16 @@ namespace BELSAVEL
                     {
                         gl.CouponInfo = "错误: 券到期";
 
-                        var ak = new BELSAVEL.ElteniaLink.SendAllCoupons();
-                        ak.zb_id = CookieManager.Instance.CurrUser.LiveUserUid;
-                        ak.num_iid = gl.itemId;
-                        ak.gonggao = gl.notice;
-                        ak.func_Name = "ListAllCoupons";
-                        Emergency.AddData(ak);
+                        var report = new BELSAVEL.ElteniaLink.SendAllCoupons();
+                        report.zb_id = CookieManager.Instance.CurrUser.LiveUserUid;
+                        report.num_iid = gl.itemId;
+                        report.gonggao = gl.notice;
+                        report.func_Name = "ListAllCoupons";
+                        Emergency.AddData(report);
                         Emergency.AddData(new SendPushItemsInfo
                         {
                             liveId = currliveid.ToString(),
-                            num_iid = ak.num_iid,
+                            num_iid = report.num_iid,
                             gonggao = gl.notice,
                             zb_id = CookieManager.Instance.CurrUser.LiveUserUid,
                             func_Name = "SendSaveAllItems"
@@ -424,16 +420,16 @@ namespace BELSAVEL
                     {
                         gl.CouponInfo = "错误: 无效券2";
 
-                        var aui = new BELSAVEL.ElteniaLink.SendAllCoupons();
-                        aui.zb_id = CookieManager.Instance.CurrUser.LiveUserUid;
-                        aui.num_iid = gl.itemId;
-                        aui.gonggao = gl.notice;
-                        aui.func_Name = "ListAllCoupons";
-                        Emergency.AddData(aui);
+                        var report = new BELSAVEL.ElteniaLink.SendAllCoupons();
+                        report.zb_id = CookieManager.Instance.CurrUser.LiveUserUid;
+                        report.num_iid = gl.itemId;
+                        report.gonggao = gl.notice;
+                        report.func_Name = "ListAllCoupons";
+                        Emergency.AddData(report);
                         Emergency.AddData(new SendPushItemsInfo
                         {
                             liveId = currliveid.ToString(),
-                            num_iid = aui.num_iid,
+                            num_iid = report.num_iid,
                             gonggao = gl.notice,
                             zb_id = CookieManager.Instance.CurrUser.LiveUserUid,
                             func_Name = "SendSaveAllItems"
@@ -449,16 +445,16 @@ namespace BELSAVEL
                     {
                         gl.CouponInfo = "错误: 券到期";
 
-                        var ak = new BELSAVEL.ElteniaLink.SendAllCoupons();
-                        ak.zb_id = CookieManager.Instance.CurrUser.LiveUserUid;
-                        ak.num_iid = gl.itemId;
-                        ak.gonggao = gl.notice;
-                        ak.func_Name = "ListAllCoupons";
-                        Emergency.AddData(ak);
+                        var report = new BELSAVEL.ElteniaLink.SendAllCoupons();
+                        report.zb_id = CookieManager.Instance.CurrUser.LiveUserUid;
+                        report.num_iid = gl.itemId;
+                        report.gonggao = gl.notice;
+                        report.func_Name = "ListAllCoupons";
+                        Emergency.AddData(report);
                         Emergency.AddData(new SendPushItemsInfo
                         {
                             liveId = currliveid.ToString(),
-                            num_iid = ak.num_iid,
+                            num_iid = report.num_iid,
                             gonggao = gl.notice,
                             zb_id = CookieManager.Instance.CurrUser.LiveUserUid,
                             func_Name = "SendSaveAllItems"
@@ -472,7 +468,7 @@ namespace BELSAVEL
                     var cp = Convert.ToInt32(ncm.discount) / 100;
                     var ct = ncm.couponType;
 
-                    string c = "";
+                    string condition = "";
 
                     // Only couponType "0" produces a condition text. "1" sets the type and leaves
                     // the condition empty. Any other value leaves gl.CouponType as it was.
@@ -480,7 +476,7 @@ namespace BELSAVEL
                     {
                         gl.CouponType = "店铺券";
                         gl.CouponEndPrice = Convert.ToDecimal(ncm.startFee) / 100;
-                        c = "满 " + gl.CouponEndPrice.ToString() + " 减 " + cp.ToString();
+                        condition = "满 " + gl.CouponEndPrice.ToString() + " 减 " + cp.ToString();
                     }
                     else if (ct == "1")
                     {
@@ -489,23 +485,22 @@ namespace BELSAVEL
                     gl.CouponInfo += gl.CouponType + "\r\n";
                     gl.CouponInfo += "开始: " + dts.ToString() + "\r\n";
                     gl.CouponInfo += "结束: " + dte.ToString() + "\r\n";
-                    gl.CouponInfo += "使用条件: " + c;
-                    gl.CouponNotice = gl.CouponType + "-" + c;
+                    gl.CouponInfo += "使用条件: " + condition;
+                    gl.CouponNotice = gl.CouponType + "-" + condition;
 
-                    BELSAVEL.ElteniaLink.SendAllCoupons baca = gl.BAC;
-                    baca.zb_id = CookieManager.Instance.CurrUser.LiveUserUid;
-                    baca.num_iid = gl.itemId;
-                    baca.coupons_id = gl.CouponID;
+                    gl.BAC.zb_id = CookieManager.Instance.CurrUser.LiveUserUid;
+                    gl.BAC.num_iid = gl.itemId;
+                    gl.BAC.coupons_id = gl.CouponID;
                     // The back office record takes the seller id from the service answer, while
                     // the pushed item below uses the id parsed from the link.
-                    baca.seller_id = ncm.sellerId;
-                    baca.coupons_price = cp.ToString();
-                    baca.coupons_time = ncm.endTime;
-                    baca.coupons_url = gl.CouponInfoLink;
-                    baca.gonggao = gl.notice;
-                    baca.coupons_tj = c;
-                    baca.func_Name = "ListAllCoupons";
-                    Emergency.AddData(baca);
+                    gl.BAC.seller_id = ncm.sellerId;
+                    gl.BAC.coupons_price = cp.ToString();
+                    gl.BAC.coupons_time = ncm.endTime;
+                    gl.BAC.coupons_url = gl.CouponInfoLink;
+                    gl.BAC.gonggao = gl.notice;
+                    gl.BAC.coupons_tj = condition;
+                    gl.BAC.func_Name = "ListAllCoupons";
+                    Emergency.AddData(gl.BAC);
 
                     Emergency.AddData(new SendPushItemsInfo
                     {

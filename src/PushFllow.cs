@@ -42,7 +42,6 @@ namespace BELSAVEL
         {
             string fllowUser = "";
 
-            string post = "";
             string tempResult = "";
 
 
@@ -67,28 +66,28 @@ namespace BELSAVEL
             #region 获取user_id
             var result = HttpHelper.GetHtml(httpItem);
 
-            ShopDOheader result2 = null;
+            ShopDOheader shop = null;
             try
             {
                 // shopDO defaults to an empty object. A response without it therefore ends at the
                 // empty userId check rather than in a null reference.
-                result2 = Newtonsoft.Json.JsonConvert.DeserializeObject<ShopDOheader>(result.Html);
-                if (result2 == null)
+                shop = Newtonsoft.Json.JsonConvert.DeserializeObject<ShopDOheader>(result.Html);
+                if (shop == null)
                 {
                     msg = "没有找到这个用户名1";
                     return false;
                 }
-                if (string.IsNullOrEmpty(result2.shopDO.userId))
+                if (string.IsNullOrEmpty(shop.shopDO.userId))
                 {
                     msg = "没有找到这个用户名2";
                     return false;
                 }
-                if (result2.shopDO.pictureUrl != null)
+                if (shop.shopDO.pictureUrl != null)
                 {
                     // The size suffix asks for a 32x32 thumbnail of the shop picture.
                     // The previous picture is disposed once it is replaced.
                     var oldImage = pictureBox1.Image;
-                    pictureBox1.Image = HttpDown.DownloadImageToStream(result2.shopDO.pictureUrl + "_32x32");
+                    pictureBox1.Image = HttpDown.DownloadImageToStream(shop.shopDO.pictureUrl + "_32x32");
                     oldImage?.Dispose();
                 }
             }
@@ -111,12 +110,12 @@ namespace BELSAVEL
             httpItem.Cookie = HttpHelper.CookieCollectionToStrCookie();
             var _tb_token_ = HttpHelper.GetCookieValueFromKey("_tb_token_");
             #region pushItem类 转 JSON
-            var postfllow = new PushFllowPost(liveID, result2.shopDO.userId);
+            var postfllow = new PushFllowPost(liveID, shop.shopDO.userId);
 
-            string json4 = null;
+            string json = null;
             try
             {
-                json4 = Newtonsoft.Json.JsonConvert.SerializeObject(postfllow);
+                json = Newtonsoft.Json.JsonConvert.SerializeObject(postfllow);
             }
             catch (Exception ex)
             {
@@ -126,12 +125,12 @@ namespace BELSAVEL
             }
             #endregion
 
-            httpItem.Postdata = "_tb_token_=" + _tb_token_ + "&skipTitleValidate=false&data=" + json4 + "&_input_charset=utf-8";
+            httpItem.Postdata = "_tb_token_=" + _tb_token_ + "&skipTitleValidate=false&data=" + json + "&_input_charset=utf-8";
 
 
             result = HttpHelper.GetHtml(httpItem);
 
-            PushFllowJsonResult result3 = null;
+            PushFllowJsonResult addResult = null;
             try
             {
                 // The name is encoded twice because it is placed inside the draft, which is itself
@@ -140,7 +139,7 @@ namespace BELSAVEL
                 fllowUser = HttpUtility.UrlEncode(fllowUser, System.Text.Encoding.UTF8);
                 // The response is parsed before the throttle check, so a throttled body must still
                 // deserialize. Otherwise the outer catch handles it.
-                result3 = Newtonsoft.Json.JsonConvert.DeserializeObject<PushFllowJsonResult>(result.Html);
+                addResult = Newtonsoft.Json.JsonConvert.DeserializeObject<PushFllowJsonResult>(result.Html);
 
                 // When the platform asks for a lower request rate, the draft from the last
                 // successful push is resent instead. This happens only when no shop has been
@@ -152,7 +151,7 @@ namespace BELSAVEL
                     {
                         if (CookieManager.Instance.CurrUser.DPname != userName)
                         {
-                            msg = result3.message;
+                            msg = addResult.message;
                             return false;
                         }
                     }
@@ -160,8 +159,8 @@ namespace BELSAVEL
                     // After 10 minutes without use the cache entry is gone. Get then returns null,
                     // and ToString throws into the outer catch. The draft is kept per live, so Get
                     // also returns null when none was cached for this live.
-                    var ckpost = HttpRuntime.Cache.Get("getpostdata" + liveID);
-                    tempResult = ckpost.ToString();
+                    var cachedPost = HttpRuntime.Cache.Get("getpostdata" + liveID);
+                    tempResult = cachedPost.ToString();
                     if (tempResult != "")
                     {
                         httpItem.Postdata = tempResult;
@@ -175,7 +174,7 @@ namespace BELSAVEL
                     }
                 }
                 // interactiveName must be the name of the material created by the previous call.
-                httpItem.Postdata = "_input_charset=utf-8&_tb_token_=" + _tb_token_ + "&draft=%257B%2522parentId%2522%253A%2522" + liveID + "%2522%252C%2522feedId%2522%253A%2522%2522%252C%2522feedType%2522%253A%2522706%2522%252C%2522interactiveName%2522%253A%2522" + result3.content.material.name + "%2522%252C%2522title%2522%253A%2522" + fllowUser + "%2522%252C%2522name%2522%253A%2522%25E5%2585%25B3%25E6%25B3%25A8%25E5%25B0%258F%25E5%258D%25A1%2522%257D&conditions=null";
+                httpItem.Postdata = "_input_charset=utf-8&_tb_token_=" + _tb_token_ + "&draft=%257B%2522parentId%2522%253A%2522" + liveID + "%2522%252C%2522feedId%2522%253A%2522%2522%252C%2522feedType%2522%253A%2522706%2522%252C%2522interactiveName%2522%253A%2522" + addResult.content.material.name + "%2522%252C%2522title%2522%253A%2522" + fllowUser + "%2522%252C%2522name%2522%253A%2522%25E5%2585%25B3%25E6%25B3%25A8%25E5%25B0%258F%25E5%258D%25A1%2522%257D&conditions=null";
                 httpItem.URL = "https://liveplatform.taobao.com/live/action.do?api=publish_content_feed";
                 result = HttpHelper.GetHtml(httpItem);
                 tempResult = result.Html;
@@ -184,11 +183,11 @@ namespace BELSAVEL
 
                 try
                 {
-                    PushResult myresult = Newtonsoft.Json.JsonConvert.DeserializeObject<PushResult>(tempResult);
+                    PushResult publishResult = Newtonsoft.Json.JsonConvert.DeserializeObject<PushResult>(tempResult);
 
-                    if (myresult.success == false)
+                    if (publishResult.success == false)
                     {
-                        msg = myresult.msgInfo;
+                        msg = publishResult.msgInfo;
                         return false;
                     }
                 }
@@ -200,10 +199,9 @@ namespace BELSAVEL
                 }
 
                 msg = "推送成功";
-                post = httpItem.Postdata;
                 // The draft is cached with a 10-minute sliding expiry for the throttle path above.
                 // HttpRuntime.Cache works outside ASP.NET.
-                HttpRuntime.Cache.Insert("getpostdata" + liveID, post, null
+                HttpRuntime.Cache.Insert("getpostdata" + liveID, httpItem.Postdata, null
                     , DateTime.MaxValue, TimeSpan.FromMinutes(10), System.Web.Caching.CacheItemPriority.High, null);
 
                 // This is recorded only after a successful publish. It decides whether a later

@@ -89,7 +89,7 @@ namespace BELSAVEL.Tests
         {
             int before = Stand.Feeds().Count;
 
-            Assert.Null(PushCoupons.SearchCoupon(Stand.LiveId, "a1b2c3d4e5", "3300111"));
+            Assert.Null(PushCoupons.PushCoupon(Stand.LiveId, "a1b2c3d4e5", "3300111"));
 
             var feed = Stand.Feeds().Skip(before).Single();
             Assert.Equal(Stand.LiveId, (ulong)feed["liveId"]);
@@ -100,7 +100,7 @@ namespace BELSAVEL.Tests
         public void SearchCoupon_tells_an_expired_session()
         {
             Stand.WithCookie("cookie2", null, () =>
-                Assert.Equal("帐号已离线, 请关闭软件重新登录", PushCoupons.SearchCoupon(Stand.LiveId, "a1b2c3d4e5", "3300111")));
+                Assert.Equal("帐号已离线, 请关闭软件重新登录", PushCoupons.PushCoupon(Stand.LiveId, "a1b2c3d4e5", "3300111")));
         }
     }
 }
