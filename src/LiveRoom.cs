@@ -21,7 +21,7 @@ namespace BELSAVEL
     /// </summary>
     public static class LiveRoomItems
     {
-        private const string apply_key = "YOUR_APP_KEY";
+        private const string app_key = "YOUR_APP_KEY";
 
         /// <summary>
         /// Raised once per product that has at least one goods entry, with a running index from 0.
@@ -31,32 +31,32 @@ namespace BELSAVEL
 
         /// <summary>
         /// Returns Normal once the first product list has been read, even if later steps fail.
-        /// Products are appended to keys, which is never cleared here, so calling twice with the
+        /// Products are appended to items, which is never cleared here, so calling twice with the
         /// same list adds the products twice.
         /// </summary>
-        public static TBHR_Items ReadLiveItemsData(JsonLiveListData v, ref List<GoodsList2200> keys)
+        public static TBHR_Items ReadLiveItemsData(JsonLiveListData live, ref List<GoodsList2200> items)
         {
             // A null list is replaced, so the caller always gets a usable list back through the
             // ref parameter.
-            if (keys == null)
-                keys = new List<GoodsList2200>();
+            if (items == null)
+                items = new List<GoodsList2200>();
 
             string path = "";
 
-            if (v == null)
+            if (live == null)
             {
                 path = "Error - JsonLiveListData is null at ReadLiveItemsData\r\n" + CusStackTrace.GetStackTraceModelName();
                 Loger.Instance.Error(path);
                 return TBHR_Items.JsonLiveListDataNull;
             }
 
-            string str, levelChain;
+            string data, sign_text;
             string sign, timestamp, m_h5_tk;
             HttpItem new_item;
 
-            // Percent-encoded request data carrying v.id and v.accountID. The URL sends it
+            // Percent-encoded request data carrying live.id and live.accountID. The URL sends it
             // encoded, but the sign below is computed over its decoded form.
-            str = "%7B%22liveId%22%3A%22" + v.id + "%22%2C%22creatorId%22%3A" + v.accountID + "%2C%22n%22%3A300%2C%22groupNum%22%3A0%7D";
+            data = "%7B%22liveId%22%3A%22" + live.id + "%22%2C%22creatorId%22%3A" + live.accountID + "%2C%22n%22%3A300%2C%22groupNum%22%3A0%7D";
             // The same timestamp must appear in the sign and in the t= parameter, so it is read
             // once and used for both.
             timestamp = HttpHelper.Get13longtime;
@@ -76,15 +76,15 @@ namespace BELSAVEL
             };
             // The sign is the MD5 of token, timestamp, app key and decoded data joined by '&'.
             // Changing the order or any part gives a sign that no longer matches the request.
-            levelChain = m_h5_tk + "&" + timestamp + "&" + apply_key + "&" + HttpUtility.UrlDecode(str, Encoding.GetEncoding("UTF-8"));
-            sign = BELSAVEL.Safe.MD5.GetMD5Hash(levelChain);
-            new_item.URL = "https://h5api.m.taobao.com/h5/mtop.mediaplatform.video.livedetail.itemlist.withpagination/2.0/?jsv=2.4.11&appKey=YOUR_APP_KEY&t=" + timestamp + "&sign=" + sign
-                + "&api=mtop.mediaplatform.video.livedetail.itemlist.withpagination&v=2.0&type=jsonp&dataType=jsonp&callback=mtopjsonp1&data=" + str;
+            sign_text = m_h5_tk + "&" + timestamp + "&" + app_key + "&" + HttpUtility.UrlDecode(data, Encoding.GetEncoding("UTF-8"));
+            sign = BELSAVEL.Safe.MD5.GetMD5Hash(sign_text);
+            new_item.URL = "https://h5api.m.taobao.com/h5/mtop.mediaplatform.video.livedetail.itemlist.withpagination/2.0/?jsv=2.4.11&appKey=" + app_key + "&t=" + timestamp + "&sign=" + sign
+                + "&api=mtop.mediaplatform.video.livedetail.itemlist.withpagination&v=2.0&type=jsonp&dataType=jsonp&callback=mtopjsonp1&data=" + data;
             new_item.Referer = "https://liveplatform.taobao.com/live/live%20detail.htm";
             HttpResult httpresult = HttpHelper.GetHtml(new_item);
 
             // Any response without this success text, including an empty one, is reported as Often
-            // and nothing is added to keys.
+            // and nothing is added to items.
             if (httpresult.Html.IndexOf("调用成功") == -1)
             {
                 path = "Error - not found 调用成功 at ReadLiveItemsData\r\n" + httpresult.Html + "\r\n" + CusStackTrace.GetStackTraceModelName();
@@ -133,14 +133,14 @@ namespace BELSAVEL
             V3ItemsInfo v3_items_info = null;
             // Maps an item id to its customizedItemRights text, filled from the second (3.0)
             // request.
-            Dictionary<string, string> new_items = new Dictionary<string, string>();
+            Dictionary<string, string> rights = new Dictionary<string, string>();
 
             {
                 // Any failure in this second request is swallowed. The map then stays empty or
                 // partly filled, and the affected products get an empty right.
                 try
                 {
-                    str = "%7B%22liveId%22%3A%22" + v.id + "%22%2C%22creatorId%22%3A" + v.accountID + "%2C%22n%22%3A300%2C%22groupNum%22%3A0%7D";
+                    data = "%7B%22liveId%22%3A%22" + live.id + "%22%2C%22creatorId%22%3A" + live.accountID + "%2C%22n%22%3A300%2C%22groupNum%22%3A0%7D";
                     timestamp = HttpHelper.Get13longtime;
                     m_h5_tk = CookieManager.Instance.Get_m_h5_tk();
                     if (m_h5_tk == null)
@@ -154,12 +154,12 @@ namespace BELSAVEL
                         Method = "get",
                         Cookie = HttpHelper.CookieCollectionToStrCookie(),
                     };
-                    levelChain = m_h5_tk + "&" + timestamp + "&" + apply_key + "&" + HttpUtility.UrlDecode(str, Encoding.GetEncoding("UTF-8"));
-                    sign = BELSAVEL.Safe.MD5.GetMD5Hash(levelChain);
+                    sign_text = m_h5_tk + "&" + timestamp + "&" + app_key + "&" + HttpUtility.UrlDecode(data, Encoding.GetEncoding("UTF-8"));
+                    sign = BELSAVEL.Safe.MD5.GetMD5Hash(sign_text);
                     // This 3.0 request builds a fresh timestamp and sign rather than reusing those
                     // of the 2.0 request.
-                    new_item.URL = "https://h5api.m.taobao.com/h5/mtop.mediaplatform.video.livedetail.itemlist.withpagination/3.0/?jsv=2.5.0&appKey=YOUR_APP_KEY&t=" + timestamp + "&sign=" + sign
-                        + "&api=mtop.mediaplatform.video.livedetail.itemlist.withpagination&v=3.0&type=jsonp&dataType=jsonp&callback=mtopjsonp1&data=" + str;
+                    new_item.URL = "https://h5api.m.taobao.com/h5/mtop.mediaplatform.video.livedetail.itemlist.withpagination/3.0/?jsv=2.5.0&appKey=" + app_key + "&t=" + timestamp + "&sign=" + sign
+                        + "&api=mtop.mediaplatform.video.livedetail.itemlist.withpagination&v=3.0&type=jsonp&dataType=jsonp&callback=mtopjsonp1&data=" + data;
                     new_item.Referer = "https://liveplatform.taobao.com/live/live%20detail.htm";
                     httpresult = HttpHelper.GetHtml(new_item);
 
@@ -188,7 +188,7 @@ namespace BELSAVEL
                                                 {
                                                     // Dictionary.Add throws on a repeated item id. The
                                                     // catch keeps the first right seen for that id.
-                                                    new_items.Add(item_id, right);
+                                                    rights.Add(item_id, right);
                                                 }
                                                 catch
                                                 {
@@ -209,39 +209,38 @@ namespace BELSAVEL
             }
 
             // Groups with a null or empty goodsList are skipped entirely. They raise no event and
-            // are not added to keys.
-            foreach (GoodsList2200 gli in gsl)
+            // are not added to items.
+            foreach (GoodsList2200 item in gsl)
             {
-                if (gli.goodsList != null && gli.goodsList.Count > 0)
+                if (item.goodsList != null && item.goodsList.Count > 0)
                 {
-                    Goods gs = gli.goodsList[0];
+                    Goods gs = item.goodsList[0];
 
                     EventDownLoadItems?.Invoke(i++);
                     Thread.Sleep(10);
 
-                    // v_i is the same object as the list element, so these assignments change
+                    // item is the same object as the list element, so these assignments change
                     // gs_data's list in place.
-                    GoodsList2200 v_i = gli;
-                    v_i.createTime = gs.createTime;
-                    v_i.duplicate = gs.duplicate;
-                    v_i.extendVal = gs.extendVal;
-                    v_i.favored = gs.favored;
-                    v_i.groupNum = gs.groupNum;
-                    v_i.hasDiscount = gs.hasDiscount;
-                    v_i.itemH5TaokeUrl = gs.itemH5TaokeUrl;
-                    v_i.itemId = gs.itemId;
-                    v_i.itemName = gs.itemName;
-                    v_i.itemPic = gs.itemPic;
-                    v_i.itemPrice = gs.itemPrice;
-                    v_i.itemUrl = gs.itemUrl;
-                    // Reset first so a product with no entry in new_items ends up with "" rather
+                    item.createTime = gs.createTime;
+                    item.duplicate = gs.duplicate;
+                    item.extendVal = gs.extendVal;
+                    item.favored = gs.favored;
+                    item.groupNum = gs.groupNum;
+                    item.hasDiscount = gs.hasDiscount;
+                    item.itemH5TaokeUrl = gs.itemH5TaokeUrl;
+                    item.itemId = gs.itemId;
+                    item.itemName = gs.itemName;
+                    item.itemPic = gs.itemPic;
+                    item.itemPrice = gs.itemPrice;
+                    item.itemUrl = gs.itemUrl;
+                    // Reset first so a product with no entry in rights ends up with "" rather
                     // than a stale value.
-                    v_i.right = "";
-                    foreach (KeyValuePair<string, string> new_keys in new_items)
+                    item.right = "";
+                    foreach (KeyValuePair<string, string> pair in rights)
                     {
-                        if (v_i.itemId == new_keys.Key)
+                        if (item.itemId == pair.Key)
                         {
-                            v_i.right = new_keys.Value;
+                            item.right = pair.Value;
                             break;
                         }
                     }
@@ -255,25 +254,25 @@ namespace BELSAVEL
 
                     // Example: item 123 with itemPic ".../foo.jpg" is cached as
                     // "Pic\eltenia_123_foo.jpg" and downloaded from "....foo.jpg_80x80".
-                    path = v_i.itemPic;
+                    path = item.itemPic;
                     int s = path.LastIndexOf('/');
                     if (s > 0)
                     {
                         path = path.Substring(s + 1);
                     }
-                    path = "Pic\\eltenia_" + v_i.itemId + "_" + path;
+                    path = "Pic\\eltenia_" + item.itemId + "_" + path;
                     try
                     {
                         if (!File.Exists(path))
                         {
                             // The thumbnail is downloaded only when no cached file exists, so a
                             // bad cached file is never refetched here.
-                            HttpDown.DownLoadFileToLocalFile(v_i.itemPic + "_80x80", path);
+                            HttpDown.DownLoadFileToLocalFile(item.itemPic + "_80x80", path);
                         }
                         // Image.FromFile keeps the file locked until the image is disposed, so the
                         // cached file cannot be replaced while Pic is in use.
-                        v_i.Pic = Image.FromFile(path);
-                        if (v_i.Pic == null)
+                        item.Pic = Image.FromFile(path);
+                        if (item.Pic == null)
                         {
                             throw new Exception("");
                         }
@@ -284,7 +283,7 @@ namespace BELSAVEL
 
                         // If the cached file cannot be loaded, the image is fetched straight into
                         // memory instead of from disk.
-                        v_i.Pic = HttpDown.DownloadImageToStream(v_i.itemPic + "_80x80");
+                        item.Pic = HttpDown.DownloadImageToStream(item.itemPic + "_80x80");
                     }
 
                     if (!Directory.Exists("Data\\"))
@@ -299,48 +298,47 @@ namespace BELSAVEL
 
                     // Each product's coupon settings are stored in an INI section named by its
                     // item id.
-                    v_i.CouponType = Ini.INIGetStringValue(path, gs.itemId, "券类型", "");
-                    v_i.CouponPrice = Ini.INIGetStringValue(path, gs.itemId, "券额", "");
-                    levelChain = Ini.INIGetStringValue(path, gs.itemId, "券信息", "");
+                    item.CouponType = Ini.INIGetStringValue(path, gs.itemId, "券类型", "");
+                    item.CouponPrice = Ini.INIGetStringValue(path, gs.itemId, "券额", "");
+                    item.CouponInfo = Ini.INIGetStringValue(path, gs.itemId, "券信息", "");
                     // Stored text uses '-' for CR and '_' for LF, so "a-_b" becomes "a\r\nb".
                     // Every '-' and '_' is converted, so the stored text cannot hold either
                     // character literally.
-                    levelChain = levelChain.Replace('-', '\r').Replace('_', '\n');
-                    v_i.CouponInfo = levelChain;
-                    v_i.CouponInfoLink = Ini.INIGetStringValue(path, gs.itemId, "地址", "");
-                    v_i.notice = Ini.INIGetStringValue(path, gs.itemId, "公告", "");
+                    item.CouponInfo = item.CouponInfo.Replace('-', '\r').Replace('_', '\n');
+                    item.CouponInfoLink = Ini.INIGetStringValue(path, gs.itemId, "地址", "");
+                    item.notice = Ini.INIGetStringValue(path, gs.itemId, "公告", "");
 
                     // Coupon and seller ids are set only when the link validates. Otherwise they
                     // keep whatever value the object already had.
-                    if (PushCoupons.ValidateCoupon(v_i.CouponInfoLink, out string result_couponid, out string result_sellerid))
+                    if (PushCoupons.ValidateCoupon(item.CouponInfoLink, out string result_couponid, out string result_sellerid))
                     {
-                        v_i.CouponSellerID = result_sellerid;
-                        v_i.CouponID = result_couponid;
+                        item.CouponSellerID = result_sellerid;
+                        item.CouponID = result_couponid;
                     }
                     // The product is added before the expiry check. Because it is the same object,
-                    // a later change to CouponInfo still shows in keys.
-                    keys.Add(v_i);
+                    // a later change to CouponInfo still shows in items.
+                    items.Add(item);
                     string time_star = "";
                     string time_end = "";
                     string used = "";
                     // This relies on the "\r\n" pairs produced by the replacement above. Text
                     // without them becomes a single line.
-                    string[] needs = v_i.CouponInfo.Split(new string[] { "\r\n" }, StringSplitOptions.None);
+                    string[] lines = item.CouponInfo.Split(new string[] { "\r\n" }, StringSplitOptions.None);
                     try
                     {
-                        foreach (string need in needs)
+                        foreach (string line in lines)
                         {
-                            int ii = need.IndexOf("开始: ");
+                            int ii = line.IndexOf("开始: ");
                             if (ii != -1)
                             {
                                 // Skips the 4-character label "开始: " and keeps the rest of the
                                 // line.
-                                time_star = need.Substring(ii + 4).Trim();
+                                time_star = line.Substring(ii + 4).Trim();
                             }
-                            ii = need.IndexOf("结束: ");
+                            ii = line.IndexOf("结束: ");
                             if (ii != -1)
                             {
-                                time_end = need.Substring(ii + 4).Trim();
+                                time_end = line.Substring(ii + 4).Trim();
                                 // The start date is parsed here as well, so a start line must come
                                 // before the end line. A missing or unparsable date throws, and
                                 // the remaining lines are skipped.
@@ -350,14 +348,14 @@ namespace BELSAVEL
                                 {
                                     // This exact text is compared below to choose which messages
                                     // to queue.
-                                    v_i.CouponInfo = "错误: 券到期";
+                                    item.CouponInfo = "错误: 券到期";
                                 }
                             }
-                            ii = need.IndexOf("使用条件: ");
+                            ii = line.IndexOf("使用条件: ");
                             if (ii != -1)
                             {
                                 // Skips the 6-character label "使用条件: ".
-                                used = need.Substring(ii + 6).Trim();
+                                used = line.Substring(ii + 6).Trim();
                             }
                         }
                     }
@@ -369,19 +367,19 @@ namespace BELSAVEL
                     {
                         // For an expired coupon, only item id, notice and user are queued, with no
                         // coupon fields, followed by a save-items message for this broadcast.
-                        if (v_i.CouponInfo == "错误: 券到期")
+                        if (item.CouponInfo == "错误: 券到期")
                         {
-                            BELSAVEL.ElteniaLink.SendAllCoupons msg = new ElteniaLink.SendAllCoupons();
-                            msg.zb_id = CookieManager.Instance.CurrUser.LiveUserUid;
-                            msg.num_iid = v_i.itemId;
-                            msg.gonggao = v_i.notice;
-                            msg.func_Name = "ListAllCoupons";
-                            Emergency.AddData(msg);
+                            BELSAVEL.ElteniaLink.SendAllCoupons report = new ElteniaLink.SendAllCoupons();
+                            report.zb_id = CookieManager.Instance.CurrUser.LiveUserUid;
+                            report.num_iid = item.itemId;
+                            report.gonggao = item.notice;
+                            report.func_Name = "ListAllCoupons";
+                            Emergency.AddData(report);
                             Emergency.AddData(new BELSAVEL.ElteniaLink.SendPushItemsInfo()
                             {
-                                liveId = v.id + "",
-                                num_iid = msg.num_iid,
-                                gonggao = v_i.notice,
+                                liveId = live.id + "",
+                                num_iid = report.num_iid,
+                                gonggao = item.notice,
                                 zb_id = CookieManager.Instance.CurrUser.LiveUserUid,
                                 func_Name = "SendSaveAllItems"
                             });
@@ -393,13 +391,13 @@ namespace BELSAVEL
                             Emergency.AddData(new BELSAVEL.ElteniaLink.SendAllCoupons()
                             {
                                 zb_id = CookieManager.Instance.CurrUser.LiveUserUid,
-                                num_iid = v_i.itemId,
-                                coupons_id = v_i.CouponID,
-                                seller_id = v_i.CouponSellerID,
-                                coupons_price = v_i.CouponPrice ?? "",
+                                num_iid = item.itemId,
+                                coupons_id = item.CouponID,
+                                seller_id = item.CouponSellerID,
+                                coupons_price = item.CouponPrice ?? "",
                                 coupons_time = time_end,
-                                coupons_url = v_i.CouponInfoLink,
-                                gonggao = v_i.notice,
+                                coupons_url = item.CouponInfoLink,
+                                gonggao = item.notice,
                                 coupons_tj = used,
                                 func_Name = "ListAllCoupons"
                             });
@@ -563,7 +561,7 @@ namespace BELSAVEL
         public static JsonLiveList GetJsonLiveList(out string source_json)
         {
             source_json = "";
-            string path = "";
+            string msg = "";
 
             SoftUser su = CookieManager.Instance.CurrUser;
             if (su == null)
@@ -587,20 +585,20 @@ namespace BELSAVEL
             });
             if (string.IsNullOrEmpty(httpresult.Html))
             {
-                path = "Error - user " + su.LiveUserUid+ " get html is null or empty at GetJsonLiveList\r\n" +
+                msg = "Error - user " + su.LiveUserUid+ " get html is null or empty at GetJsonLiveList\r\n" +
                     "last get url-" + httpresult.ResponseUri + "\r\ncode-" + httpresult.StatusCodeNum +
                     "\r\nstack-" + CusStackTrace.GetStackTraceModelName();
 
-                Loger.Instance.Error(path);
+                Loger.Instance.Error(msg);
                 return null;
             }
             // A response with neither marker is treated as unusable and only logged, with no
             // message box.
             if (httpresult.Html.IndexOf("success") == -1 && httpresult.Html.IndexOf("msgInfo") == -1)
             {
-                path = "Error - user " + su.LiveUserUid + " not found success and msginfo.\r\nhtml-" + httpresult.Html + "\r\n" +
+                msg = "Error - user " + su.LiveUserUid + " not found success and msginfo.\r\nhtml-" + httpresult.Html + "\r\n" +
                     "stack-" + CusStackTrace.GetStackTraceModelName();
-                Loger.Instance.Error(path);
+                Loger.Instance.Error(msg);
                 return null;
             }
             // Only a response containing both markers is parsed. One with just one marker falls
@@ -613,43 +611,41 @@ namespace BELSAVEL
                     JsonLiveList raw_json_list = JsonConvert.DeserializeObject<JsonLiveList>(json);
                     if (raw_json_list.success != "true")
                     {
-                        path = "Error - user " + su.LiveUserUid + " get JsonLiveList error.\r\njson-" + json + "\r\nstack-"+ CusStackTrace.GetStackTraceModelName();
-                        Loger.Instance.Error(path);
+                        msg = "Error - user " + su.LiveUserUid + " get JsonLiveList error.\r\njson-" + json + "\r\nstack-"+ CusStackTrace.GetStackTraceModelName();
+                        Loger.Instance.Error(msg);
                         MessageBox.Show("直播间列表获取失败1\r\n错误原因如下:\r\n" + raw_json_list.msgInfo, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return null;
                     }
                     if (raw_json_list.model == null)
                     {
-                        path = "Error - user " + su.LiveUserUid + " get JsonLiveList error.\r\njson-" + json + "\r\nstack-" + CusStackTrace.GetStackTraceModelName();
-                        Loger.Instance.Error(path);
+                        msg = "Error - user " + su.LiveUserUid + " get JsonLiveList error.\r\njson-" + json + "\r\nstack-" + CusStackTrace.GetStackTraceModelName();
+                        Loger.Instance.Error(msg);
                         MessageBox.Show("直播间列表获取失败2\r\n错误原因如下:\r\n" + raw_json_list.msgInfo, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return null;
                     }
                     if (raw_json_list.model.data == null)
                     {
-                        path = "Error - user " + su.LiveUserUid + " get JsonLiveList error.\r\njson-" + json + "\r\nstack-" + CusStackTrace.GetStackTraceModelName();
-                        Loger.Instance.Error(path);
+                        msg = "Error - user " + su.LiveUserUid + " get JsonLiveList error.\r\njson-" + json + "\r\nstack-" + CusStackTrace.GetStackTraceModelName();
+                        Loger.Instance.Error(msg);
                         MessageBox.Show("直播间列表获取失败3\r\n错误原因如下:\r\n" + raw_json_list.msgInfo, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return null;
                     }
-                    List<JsonLiveListData> all_rooms = raw_json_list.model.data;
-                    // all_rooms is not used. The caller gets raw_json_list and the unformatted
-                    // HTML.
+                    // The caller gets raw_json_list and the unformatted HTML.
                     source_json = httpresult.Html;
                     return raw_json_list;
                 }
                 catch (Exception ex)
                 {
-                    path = "Catch - user " + su.LiveUserUid + " deserialize JsonLiveList error.\r\njson-"+ json+"\r\nstack-" + CusStackTrace.GetStackTraceModelName();
-                    Loger.Instance.Error(path, ex);
+                    msg = "Catch - user " + su.LiveUserUid + " deserialize JsonLiveList error.\r\njson-"+ json+"\r\nstack-" + CusStackTrace.GetStackTraceModelName();
+                    Loger.Instance.Error(msg, ex);
                     MessageBox.Show("直播间列表获取失败, 详细原因已记录到日志.\r\n点确认按钮将联系客服", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             else
             {
-                path = "Error - user " + su.LiveUserUid + " get JsonLiveList error.\r\nhtml-" + httpresult.Html + "\r\n" +
+                msg = "Error - user " + su.LiveUserUid + " get JsonLiveList error.\r\nhtml-" + httpresult.Html + "\r\n" +
                     "stack-" + CusStackTrace.GetStackTraceModelName();
-                Loger.Instance.Error(path);
+                Loger.Instance.Error(msg);
                 MessageBox.Show("直播间列表获取失败, 详细原因已记录到日志.\r\n点确认按钮将联系客服", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return null;
