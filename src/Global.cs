@@ -13,8 +13,8 @@ namespace BELSAVEL
 {
     public static partial class Global
     {
-        //消息队列
-        public static List<JsonLiveListData> ljlld { set; get; } = null;
+        //帐号的直播列表
+        public static List<JsonLiveListData> LiveList { set; get; } = null;
 
         //休息时间
         public static int PushAllItemsSleepTime { set; get; } = 2;
@@ -157,11 +157,10 @@ namespace BELSAVEL
                 {
                     Application.Exit();
                 }
-                // Deleting the saved login files forces a fresh login on next start; the first
-                // block checks the literal name, which equals path.
+                // Deleting the saved login files forces a fresh login on next start.
                 for (int i = 0; i < 2; i++)
                 {
-                    if (File.Exists("App.bin"))
+                    if (File.Exists(path))
                     {
                         File.Delete(path);
                     }

@@ -41,11 +41,11 @@ namespace BELSAVEL
         private void LoadLives()
         {
             JsonLiveList jll = LiveRooms.GetJsonLiveList(out string source_json);
-            Global.ljlld = jll?.model.data;
-            Global.UpdateSkinDataGridView(skinDataGridView1, Global.ljlld);
-            myPictrueBox1.title = (Global.ljlld?.Count ?? 0).ToString();
+            Global.LiveList = jll?.model.data;
+            Global.UpdateSkinDataGridView(skinDataGridView1, Global.LiveList);
+            myPictrueBox1.title = (Global.LiveList?.Count ?? 0).ToString();
             myPictrueBox1.Invalidate();
-            Global.WriteLog(textBoxLog, jll == null ? "直播列表获取失败, 详见日志" : "直播列表: " + Global.ljlld.Count + " 个直播");
+            Global.WriteLog(textBoxLog, jll == null ? "直播列表获取失败, 详见日志" : "直播列表: " + Global.LiveList.Count + " 个直播");
         }
 
         private void buttonRefresh_Click(object sender, EventArgs e)

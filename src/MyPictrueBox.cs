@@ -24,10 +24,9 @@ namespace BELSAVEL
             var gp = new GraphicsPath();
             gp.AddEllipse(rect);
 
-            var region = new Region(gp);
             // Assigning Region clips both painting and mouse hits to the circle, whatever the
             // control's Size.
-            Region = region;
+            Region = new Region(gp);
 
             gp.Dispose();
 

@@ -40,7 +40,7 @@ namespace BELSAVEL
             try
             {
                 List<GoodsList2200> items = null;
-                JsonLiveListData live = Global.ljlld?.Find(l => l.id == Global.CurrLiveID);
+                JsonLiveListData live = Global.LiveList?.Find(l => l.id == Global.CurrLiveID);
                 TBHR_Items result = LiveRoomItems.ReadLiveItemsData(live, ref items);
                 if (result != TBHR_Items.Normal)
                 {

@@ -33,10 +33,10 @@ namespace BELSAVEL
         {
             try
             {
-                HttpResult s = HttpHelper.GetHtml(new HttpItem { URL = "http://notices.example/home/newapi/show_xpk_announcement" });
-                if (s != null && s.Html != null)
+                HttpResult result = HttpHelper.GetHtml(new HttpItem { URL = "http://notices.example/home/newapi/show_xpk_announcement" });
+                if (result != null && result.Html != null)
                 {
-                    UpdateLable(s.Html);
+                    UpdateLable(result.Html);
                 }
             }
             catch (Exception ex)
@@ -51,7 +51,7 @@ namespace BELSAVEL
             {
                 List<KeyValuePair<string, string>> list = new List<KeyValuePair<string, string>>(dic);
                 // Longer names are linked first. When a shorter name sits inside one of them, its
-                // overlapping Links.Add throws, and the catch in GetIndexOf stops that name's
+                // overlapping Links.Add throws, and the catch in AddLinks stops that name's
                 // later matches.
                 list.Sort((KeyValuePair<string, string> s1, KeyValuePair<string, string> s2) => s2.Key.Length.CompareTo(s1.Key.Length));
                 return list;
@@ -60,7 +60,7 @@ namespace BELSAVEL
             return null;
         }
 
-        private void UpdateLable(string c1)
+        private void UpdateLable(string notice)
         {
             if (linkLabel1.Disposing || linkLabel1.IsDisposed)
                 return;
@@ -69,7 +69,7 @@ namespace BELSAVEL
             {
                 linkLabel1.BeginInvoke(new MethodInvoker(delegate
                 {
-                    UpdateLable(c1);
+                    UpdateLable(notice);
                 }));
 
                 return;
@@ -77,51 +77,51 @@ namespace BELSAVEL
 
             if (linkLabel1.Disposing || linkLabel1.IsDisposed)
                 return;
-            linkLabel1.Text = c1 + "\r\n\r\n";
-            int i = c1.IndexOf('[');
+            linkLabel1.Text = notice + "\r\n\r\n";
+            int i = notice.IndexOf('[');
             // A '[' at index 0 fails this test, so the whole reply, brackets included, is shown as
             // plain text with no links.
             if (i > 0)
             {
                 // Only the text before '[' is shown. The bracket body becomes link data, and
                 // anything after ']' is dropped.
-                linkLabel1.Text = c1.Substring(0, i) + "\r\n\r\n";
-                string b_ = c1.Substring(i + 1);
-                i = b_.IndexOf(']');
+                linkLabel1.Text = notice.Substring(0, i) + "\r\n\r\n";
+                string body = notice.Substring(i + 1);
+                i = body.IndexOf(']');
                 if (i > 0)
                 {
-                    b_ = b_.Substring(0, i);
-                    Dictionary<string, string> hash = new Dictionary<string, string>();
-                    foreach (string b_c in b_.Split(';'))
+                    body = body.Substring(0, i);
+                    Dictionary<string, string> links = new Dictionary<string, string>();
+                    foreach (string entry in body.Split(';'))
                     {
                         // "a#u1#b#u2" yields a→u1 and b→u2. A trailing name with no '#url' after
                         // it is ignored.
-                        string[] arr = b_c.Split('#');
-                        string kstr = null;
-                        string kstr2 = null;
+                        string[] arr = entry.Split('#');
+                        string name = null;
+                        string url = null;
                         for (int j = 0; j < arr.Length; j++)
                         {
                             if (j % 2 == 0)
                             {
-                                kstr = arr[j];
+                                name = arr[j];
                             }
                             else
                             {
-                                kstr2 = arr[j];
+                                url = arr[j];
                                 // A repeated name makes Add throw. The exception leaves this
                                 // method and is swallowed in Run, so no links get added.
-                                hash.Add(kstr, kstr2);
+                                links.Add(name, url);
                             }
                         }
                     }
-                    List<KeyValuePair<string, string>> list = DictionarySort(hash);
+                    List<KeyValuePair<string, string>> list = DictionarySort(links);
                     if (list != null)
                     {
                         foreach (KeyValuePair<string, string> node in list)
                         {
                             string str = linkLabel1.Text;
-                            int jindex = 0;
-                            GetIndexOf(str, node.Key, node.Value, ref jindex);
+                            int offset = 0;
+                            AddLinks(str, node.Key, node.Value, ref offset);
                         }
                     }
                 }
@@ -139,22 +139,22 @@ namespace BELSAVEL
         }
 
         /// <summary>
-        /// This adds a link for every occurrence of name. jindex carries the absolute offset across
-        /// the shrinking substrings. For "x ab ab" with "ab", the first match is at 2 and jindex
+        /// This adds a link for every occurrence of name. offset carries the absolute offset across
+        /// the shrinking substrings. For "x ab ab" with "ab", the first match is at 2 and offset
         /// becomes 4; the rest is " ab" with a match at 1, so the second link starts at 5.
         /// </summary>
-        private void GetIndexOf(string str, string name, string url, ref int jindex)
+        private void AddLinks(string str, string name, string url, ref int offset)
         {
             int index = str.IndexOf(name);
             if (index != -1)
             {
-                jindex += index;
+                offset += index;
                 try
                 {
-                    linkLabel1.Links.Add(jindex, name.Length, url);
-                    jindex += name.Length;
+                    linkLabel1.Links.Add(offset, name.Length, url);
+                    offset += name.Length;
                     str = str.Substring(index + name.Length);
-                    GetIndexOf(str, name, url, ref jindex);
+                    AddLinks(str, name, url, ref offset);
                 }
                 catch (Exception ex)
                 {

@@ -47,7 +47,7 @@ namespace BELSAVEL.Tests
                 Assert.Equal(2, grid.Rows.Count);
                 Assert.Equal("冬季新品专场", grid.Rows[0].Cells[1].Value);
                 Assert.Contains("林小暖的直播间", Global.ShowTitle.Text);
-                Assert.Equal(2, Global.ljlld.Count);
+                Assert.Equal(2, Global.LiveList.Count);
                 mf.Close();
             }
         }
