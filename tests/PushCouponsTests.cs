@@ -85,7 +85,7 @@ namespace BELSAVEL.Tests
         }
 
         [Fact]
-        public void SearchCoupon_publishes_the_coupon_card_into_the_live()
+        public void PushCoupon_publishes_the_coupon_card_into_the_live()
         {
             int before = Stand.Feeds().Count;
 
@@ -97,7 +97,7 @@ namespace BELSAVEL.Tests
         }
 
         [Fact]
-        public void SearchCoupon_tells_an_expired_session()
+        public void PushCoupon_tells_an_expired_session()
         {
             Stand.WithCookie("cookie2", null, () =>
                 Assert.Equal("帐号已离线, 请关闭软件重新登录", PushCoupons.PushCoupon(Stand.LiveId, "a1b2c3d4e5", "3300111")));
